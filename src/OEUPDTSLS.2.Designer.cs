@@ -109,7 +109,7 @@ namespace OEUPDTSLS
                     {
                         DataGridView1.CurrentRow.Cells["locadesc"].Value = Interaction.IIf(Information.IsDBNull(locationTable.Rows[0]["locadesc"]), "", locationTable.Rows[0]["locadesc"]);
                     }
-                    mlocacode_defa = Conversions.ToDouble(DataGridView1[1, grid.CurrentCell.RowIndex].Value);
+                    mlocacode_defa = Conversion.Val(DataGridView1[1, grid.CurrentCell.RowIndex].Value);
                     mlocadesc_defa = Conversions.ToString(DataGridView1.CurrentRow.Cells["locadesc"].Value);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
@@ -147,7 +147,7 @@ namespace OEUPDTSLS
                     {
                         DataGridView1.CurrentRow.Cells["locadesc"].Value = Interaction.IIf(Information.IsDBNull(locationTable.Rows[0]["locadesc"]), "", locationTable.Rows[0]["locadesc"]);
                     }
-                    mlocacode_defa = Conversions.ToDouble(DataGridView1[1, grid.CurrentCell.RowIndex].Value);
+                    mlocacode_defa = Conversion.Val(DataGridView1[1, grid.CurrentCell.RowIndex].Value);
                     mlocadesc_defa = Conversions.ToString(DataGridView1.CurrentRow.Cells["locadesc"].Value);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
@@ -544,7 +544,7 @@ namespace OEUPDTSLS
                 {
                     if (Conversion.Val(DataGridView1.CurrentRow.Cells["qty"].Value) < 0.0)
                     {
-                        mErrMessage = "Negative Quantity is not allowed!";
+                        txtMessage.Text = "Negative Quantity is not allowed!";
                         grid.CurrentCell.Selected = true;
                         Interaction.Beep();
                         return;
@@ -667,7 +667,7 @@ namespace OEUPDTSLS
                 {
                     if (Conversion.Val(DataGridView1.CurrentRow.Cells["rate"].Value) < 0.0)
                     {
-                        mErrMessage = "Negative Rate is not allowed!";
+                        txtMessage.Text = "Negative Rate is not allowed!";
                         grid.CurrentCell.Selected = true;
                         Interaction.Beep();
                         return;

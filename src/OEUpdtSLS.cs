@@ -1,5 +1,8 @@
 using System;
+using System.Configuration;
+using System.Data;
 using System.Windows.Forms;
+using MySqlConnector;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -7,6 +10,27 @@ namespace OEUPDTSLS
 {
     public partial class OEUpdtSLS : Form
     {
+        private VariantType AddMode, CurRec, misErrors;
+        private DateTime mCurrDate = DateTime.Today;
+        private string mQuery, mErrMessage;
+        // Stand-in for the larger program's user-rights service: every right is granted.
+        internal bool AlowAdd = true, AlowEdt = true, AlowDel = true, AlowPrnt = true;
+        private double mlocacode_defa;
+        private string mlocadesc_defa;
+
+        public OEUpdtSLS()
+        {
+            InitializeComponent();
+        }
+
+        private void OEUpdtSLS_Load(object sender, EventArgs e)
+        {
+            brancode.Text = ConfigurationManager.AppSettings["brancode"];
+            vochtype.Text = "SLS";
+            AddMode = VariantType.Empty; CurRec = VariantType.Empty;
+            InitReco();
+        }
+
         /// <summary>
         /// Escapes backslashes before quotes so MySQL sees a literal string; for example O'Brien\
         /// becomes O''Brien\\. Null is treated as an empty string.
@@ -161,7 +185,7 @@ namespace OEUPDTSLS
             if (AddMode == VariantType.Empty)
             {
                 // A non-zero error count from an earlier failed cancel blocks another attempt
-                // until the count is reset elsewhere.
+                // until InitReco resets it when a record is loaded again.
                 if ((int)misErrors > 0) return;
 
                 var DelBtn = Interaction.MsgBox("Are You Sure, Cancel this document ?", MsgBoxStyle.YesNo, "Question");
@@ -196,9 +220,8 @@ namespace OEUPDTSLS
                         mErrMessage = DBFunctions.exec_sql(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
                     }
 
-                    // The ledger link is removed even when an update step failed, so it can be
-                    // gone while the flags were only partly set.
-                    ADGLLink.RemoveGLLink(brancode.Text, vochtype.Text, vochno.Text);
+                    // The ledger link is removed only once all three updates succeeded.
+                    if (Strings.Len(Strings.Trim(mErrMessage)) <= 0) ADGLLink.RemoveGLLink(brancode.Text, vochtype.Text, vochno.Text);
                     // On failure the screen keeps the document loaded and the error count stays
                     // raised, which blocks a retry.
                     if (Strings.Len(Strings.Trim(mErrMessage)) > 0)
@@ -215,6 +238,106 @@ namespace OEUPDTSLS
                     InitReco();
                 }
             }
+        }
+
+        private void SetupGridView1()
+        {
+            if (DataGridView1.Columns.Count > 0) return;
+            string[] columnNames = { "tranno", "locacode", "H_LOCACODE", "locadesc", "itemcode", "H_ITEMCODE", "refitemcode", "H_REFITEMCODE", "itemdesc", "pkngunit", "qty", "qtyc", "qtyp", "rate", "amount", "discpct", "discamnt", "staxpct", "staxamnt", "netamnt", "invdiscp", "invdisca", "batchid" };
+            string[] columnHeaders = { "S.No", "Loc", "", "Location", "Item", "", "Ref Item", "", "Description", "Unit", "Qty", "Ctns", "Pcs", "Rate", "Amount", "Disc %", "Disc Amt", "Tax %", "Tax Amt", "Net Amount", "Inv Disc %", "Inv Disc", "Batch" };
+            for (int Count = 0; Count < columnNames.Length; Count++)
+            {
+                DataGridViewColumn column;
+                if (Strings.Left(columnNames[Count], 2) == "H_")
+                    column = new DataGridViewButtonColumn { Text = "?", UseColumnTextForButtonValue = true, Width = 22 };
+                else
+                    column = new DataGridViewTextBoxColumn { Width = columnNames[Count].EndsWith("desc") ? 160 : 70 };
+                column.Name = columnNames[Count];
+                column.HeaderText = columnHeaders[Count];
+                DataGridView1.Columns.Add(column);
+            }
+            foreach (string columnName in new[] { "tranno", "locadesc", "itemdesc", "amount", "netamnt", "invdisca" })
+                DataGridView1.Columns[columnName].ReadOnly = true;
+        }
+
+        private void RefrTotal()
+        {
+            double totalAmount = 0, totalDiscount = 0, totalNet = 0;
+            foreach (DataGridViewRow row in DataGridView1.Rows)
+            {
+                if (row.IsNewRow) continue;
+                totalAmount += Conversion.Val(row.Cells["amount"].Value);
+                totalDiscount += Conversion.Val(row.Cells["discamnt"].Value);
+                totalNet += Conversion.Val(row.Cells["netamnt"].Value);
+            }
+            tamount.Text = Conversions.ToString(Math.Round(totalAmount, 2));
+            tdiscamnt.Text = Conversions.ToString(Math.Round(totalDiscount, 2));
+            nnetamnt.Text = Conversions.ToString(Math.Round(totalNet - Conversion.Val(invdisca.Text) + Conversion.Val(cartamnt.Text), 2));
+        }
+
+        private void ShowStock()
+        {
+            stockqty.Text = Conversions.ToString(0);
+            if (Strings.Len(Strings.Trim(itemcode.Text)) == 0 || Strings.Len(Strings.Trim(locacode.Text)) == 0) return;
+            mQuery = "Select sum(case when vochtype=@vochtype then -qty else qty end) as stock from ictran" + DLLModule.sYearTag + " ";
+            mQuery += "where (iscancel is null or iscancel<=0) and brancode=@brancode and locacode=@locacode and itemcode=@itemcode";
+            DataTable theDataTable = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery,
+                new MySqlParameter("@vochtype", vochtype.Text), new MySqlParameter("@brancode", Conversion.Val(brancode.Text)),
+                new MySqlParameter("@locacode", Conversion.Val(locacode.Text)), new MySqlParameter("@itemcode", Conversion.Val(itemcode.Text)));
+            if (!Information.IsDBNull(theDataTable.Rows[0]["stock"])) stockqty.Text = Conversions.ToString(Conversion.Val(theDataTable.Rows[0]["stock"]));
+        }
+
+        private void ActiForm()
+        {
+            bool browseMode = AddMode == VariantType.Empty;
+            DataGridView1.ReadOnly = browseMode;
+            DataGridView1.AllowUserToAddRows = !browseMode;
+            DataGridView1.AllowUserToDeleteRows = !browseMode;
+            vochdate.Enabled = !browseMode;
+            foreach (TextBox headerBox in new[] { corrcode, prtyname, address, telno, cartcode, cartamnt, remarks, invdiscp, invdisca, refno, vatno })
+                headerBox.ReadOnly = browseMode;
+            ButtRefr();
+        }
+
+        private void InitReco()
+        {
+            misErrors = VariantType.Empty;
+            RefrForm();
+            ActiForm();
+        }
+
+        private void MoveRecord(string direction)
+        {
+            mQuery = "Select vochno from glmast" + DLLModule.sYearTag + " where brancode=@brancode and vochtype=@vochtype ";
+            if ((int)CurRec > 0) mQuery += "and vochno" + direction + "@vochno ";
+            mQuery += "order by vochno" + (direction == "<" ? " desc" : "") + " limit 1";
+            DataTable theDataTable = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery,
+                new MySqlParameter("@brancode", Conversion.Val(brancode.Text)), new MySqlParameter("@vochtype", vochtype.Text), new MySqlParameter("@vochno", vochno.Text));
+            if (theDataTable.Rows.Count <= 0) return;
+            vochno.Text = Conversions.ToString(theDataTable.Rows[0]["vochno"]);
+            CurRec = (VariantType)1;
+            InitReco();
+        }
+
+        private void cmdPrev_Click(object sender, EventArgs e)
+        {
+            MoveRecord("<");
+        }
+
+        private void cmdNext_Click(object sender, EventArgs e)
+        {
+            MoveRecord(">");
+        }
+
+        private void cmdRev_Click(object sender, EventArgs e)
+        {
+            AddMode = VariantType.Empty;
+            InitReco();
+        }
+
+        private void cmdExt_Click(object sender, EventArgs e)
+        {
+            Close();
         }
     }
 }
