@@ -2,7 +2,7 @@
 # Installs what the program and its tests need, starts MariaDB and loads the schema (run as root; safe to repeat).
 set -e
 cd "$(dirname "$0")"
-packages="mono-devel libmono-system-windows-forms4.0-cil xvfb mariadb-server"
+packages="mono-devel libmono-system-windows-forms4.0-cil xvfb xauth mariadb-server"
 if ! dpkg -s $packages >/dev/null 2>&1; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y $packages
