@@ -15,8 +15,7 @@ namespace OEUPDTSLS.Tests
                     string.Join("|", form.vochno.Text, form.vochdate.Value.ToString("yyyy/MM/dd"), form.corrcode.Text, form.prtyname.Text, form.address.Text, form.telno.Text,
                         form.cartdesc.Text, form.cartamnt.Text, form.remarks.Text, form.refno.Text, form.vatno.Text, form.invdisca.Text));
                 Assert.Equal(2, form.DataGridView1.Rows.Count);
-                Assert.Equal("1|Main Store|101|FT-60|Floor Tile|SQM", string.Join("|", TestData.Cell(form, 0, "locacode"), TestData.Cell(form, 0, "locadesc"),
-                    TestData.Cell(form, 0, "itemcode"), TestData.Cell(form, 0, "refitemcode"), TestData.Cell(form, 0, "itemdesc"), TestData.Cell(form, 0, "pkngunit")));
+                Assert.Equal("1|Main Store|101|FT-60|Floor Tile|SQM", TestData.Line(form, "locacode", "locadesc", "itemcode", "refitemcode", "itemdesc", "pkngunit"));
                 Assert.Equal("407.2|37|528.71", form.tamount.Text + "|" + form.tdiscamnt.Text + "|" + form.nnetamnt.Text);
 
                 form.cmdNext.PerformClick();

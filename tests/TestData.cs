@@ -95,6 +95,11 @@ namespace OEUPDTSLS.Tests
             return Conversions.ToString(form.DataGridView1.Rows[row].Cells[column].Value);
         }
 
+        internal static string Line(OEUpdtSLS form, params string[] columns)
+        {
+            return string.Join("|", Array.ConvertAll(columns, column => Cell(form, 0, column)));
+        }
+
         internal static void Raise(Control control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
