@@ -331,6 +331,7 @@ namespace OEUPDTSLS
 
         private void cmdRev_Click(object sender, EventArgs e)
         {
+            if ((int)CurRec <= 0) vochno.Text = "";
             AddMode = VariantType.Empty;
             InitReco();
         }

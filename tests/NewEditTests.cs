@@ -20,6 +20,7 @@ namespace OEUPDTSLS.Tests
             Assert.Equal(1, form.DataGridView1.Rows.Count);
 
             form.cmdRev.PerformClick();
+            Assert.Equal("", form.vochno.Text);
             Assert.Equal("cmdNew cmdExt cmdPrev cmdNext cmdSwBranch", TestData.Enabled(form));
             Assert.True(form.DataGridView1.ReadOnly);
             Assert.True(form.prtyname.ReadOnly);
