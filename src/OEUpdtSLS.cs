@@ -220,8 +220,6 @@ namespace OEUPDTSLS
                         mErrMessage = DBFunctions.exec_sql(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
                     }
 
-                    // The ledger link is removed only once all three updates succeeded.
-                    if (Strings.Len(Strings.Trim(mErrMessage)) <= 0) ADGLLink.RemoveGLLink(brancode.Text, vochtype.Text, vochno.Text);
                     // On failure the screen keeps the document loaded and the error count stays
                     // raised, which blocks a retry.
                     if (Strings.Len(Strings.Trim(mErrMessage)) > 0)
@@ -231,6 +229,7 @@ namespace OEUPDTSLS
                         Interaction.MsgBox("Cancellation Failed ...... " + Strings.Trim(mErrMessage), MsgBoxStyle.OkOnly, null);
                         return;
                     }
+                    ADGLLink.RemoveGLLink(brancode.Text, vochtype.Text, vochno.Text);
                     Interaction.MsgBox("Document Cancelled Seccessfully!", MsgBoxStyle.OkOnly, null);
                     // After a successful cancel the form returns to browse mode with no current
                     // record.
