@@ -246,7 +246,7 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["discamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["discpct"].Value), 100.0), 0);
                     DataGridView1.CurrentRow.Cells["staxamnt"].Value = Math.Round((Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value)) * CommModule.Calc_Divide(Conversion.Val(DataGridView1.CurrentRow.Cells["staxpct"].Value), 100.0), 2);
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
-                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 0);
+                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
@@ -341,7 +341,7 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["discamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["discpct"].Value), 100.0), 0);
                     DataGridView1.CurrentRow.Cells["staxamnt"].Value = Math.Round((Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value)) * CommModule.Calc_Divide(Conversion.Val(DataGridView1.CurrentRow.Cells["staxpct"].Value), 100.0), 2);
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
-                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 0);
+                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
@@ -439,7 +439,7 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["discamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["discpct"].Value), 100.0), 0);
                     DataGridView1.CurrentRow.Cells["staxamnt"].Value = Math.Round((Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value)) * CommModule.Calc_Divide(Conversion.Val(DataGridView1.CurrentRow.Cells["staxpct"].Value), 100.0), 2);
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
-                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 0);
+                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
@@ -534,7 +534,7 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["discamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["discpct"].Value), 100.0), 0);
                     DataGridView1.CurrentRow.Cells["staxamnt"].Value = Math.Round((Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value)) * CommModule.Calc_Divide(Conversion.Val(DataGridView1.CurrentRow.Cells["staxpct"].Value), 100.0), 2);
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
-                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 0);
+                    DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
