@@ -26,18 +26,16 @@ namespace OEUPDTSLS
             decimal weightPerPiece;
             int cartonCount;
             int pieceCount;
-            DataGridView grid;
             if (((int)AddMode >= 1) && (!DataGridView1.ReadOnly && (DataGridView1.RowCount > 0)))
             {
                 txtMessage.Text = " ";
                 if (MIs_HelpKey)
                 {
-                    grid = DataGridView1;
-                    if (grid.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "ACCTCODE")
+                    if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "ACCTCODE")
                     {
                         DataGridView1.CurrentRow.Cells["acctcode"].Value = HelpModule.HelpShow("acctcode", Name, "", "acctcode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     }
-                    else if (grid.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "REFDATE")
+                    else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "REFDATE")
                     {
                         DLLModule.SelectPickDate = false;
                         pickDate = new ADPickDate();
@@ -47,35 +45,33 @@ namespace OEUPDTSLS
                             DataGridView1.CurrentRow.Cells["REFDATE"].Value = Strings.Format(DLLModule.sPickDate, "yyyyMMdd");
                         }
                     }
-                    else if (grid.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "PROJCODE")
+                    else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "PROJCODE")
                     {
                         DataGridView1.CurrentRow.Cells["projcode"].Value = HelpModule.HelpShow("projcode", Name, "", "projcode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     }
-                    else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "LOCACODE")
+                    else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "LOCACODE")
                     {
                         DataGridView1.CurrentRow.Cells["locacode"].Value = HelpModule.HelpShow("locacode", Name, "", "locacode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     }
-                    else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "ITEMCODE")
+                    else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "ITEMCODE")
                     {
                         DataGridView1.CurrentRow.Cells["itemcode"].Value = HelpModule.HelpShow("itemcode", Name, "", "itemcode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     }
-                    else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "REFITEMCODE")
+                    else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "REFITEMCODE")
                     {
                         DataGridView1.CurrentRow.Cells["refitemcode"].Value = HelpModule.HelpShow("refitemcode", Name, "", "refitemcode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     }
-                    else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "PKNGUNIT")
+                    else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "PKNGUNIT")
                     {
                         DataGridView1.CurrentRow.Cells["pkngunit"].Value = HelpModule.HelpShow("unitcode", Name, "", "unitdesc", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     }
-                    else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "PCTRCODE")
+                    else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "PCTRCODE")
                     {
                         DataGridView1.CurrentRow.Cells["PCTRCODE"].Value = HelpModule.HelpShow("PCTRCODE", Name, "", "PCTRCODE", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     }
-                    grid.Focus();
-                    grid = null;
+                    DataGridView1.Focus();
                 }
-                grid = DataGridView1;
-                if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "LOCACODE")
+                if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "LOCACODE")
                 {
                     if (Operators.ConditionalCompareObjectEqual(DataGridView1.CurrentRow.Cells["locacode"].Value, "?", false))
                     {
@@ -92,16 +88,16 @@ namespace OEUPDTSLS
                         if (Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value))) > 0)
                         {
                             txtMessage.Text = "Invalid Code, please enter a valid one!";
-                            grid.CurrentCell.Selected = true;
+                            DataGridView1.CurrentCell.Selected = true;
                             Interaction.Beep();
                         }
                     }
                     else if (Information.IsDBNull(locationTable.Rows[0]["locacode"]))
                     {
-                        if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value))) > 0) && (M_RowIndex != (grid.Rows.Count - 1)))
+                        if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value))) > 0) && (M_RowIndex != (DataGridView1.Rows.Count - 1)))
                         {
                             txtMessage.Text = "Invalid Code, please enter a valid one!";
-                            grid.CurrentCell.Selected = true;
+                            DataGridView1.CurrentCell.Selected = true;
                             Interaction.Beep();
                         }
                     }
@@ -109,14 +105,14 @@ namespace OEUPDTSLS
                     {
                         DataGridView1.CurrentRow.Cells["locadesc"].Value = Interaction.IIf(Information.IsDBNull(locationTable.Rows[0]["locadesc"]), "", locationTable.Rows[0]["locadesc"]);
                     }
-                    mlocacode_defa = Conversion.Val(DataGridView1[1, grid.CurrentCell.RowIndex].Value);
+                    mlocacode_defa = Conversion.Val(DataGridView1[1, DataGridView1.CurrentCell.RowIndex].Value);
                     mlocadesc_defa = Conversions.ToString(DataGridView1.CurrentRow.Cells["locadesc"].Value);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
                     ShowStock();
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "H_LOCACODE")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "H_LOCACODE")
                 {
                     DataGridView1.CurrentRow.Cells["locacode"].Value = HelpModule.HelpShow("locacode", Name, "", "locacode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     mQuery = "Select * from icloca" + DLLModule.sYearTag + " ";
@@ -130,16 +126,16 @@ namespace OEUPDTSLS
                         if (Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value))) > 0)
                         {
                             txtMessage.Text = "Invalid Code, please enter a valid one!";
-                            grid.CurrentCell.Selected = true;
+                            DataGridView1.CurrentCell.Selected = true;
                             Interaction.Beep();
                         }
                     }
                     else if (Information.IsDBNull(locationTable.Rows[0]["locacode"]))
                     {
-                        if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value))) > 0) && (M_RowIndex != (grid.Rows.Count - 1)))
+                        if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value))) > 0) && (M_RowIndex != (DataGridView1.Rows.Count - 1)))
                         {
                             txtMessage.Text = "Invalid Code, please enter a valid one!";
-                            grid.CurrentCell.Selected = true;
+                            DataGridView1.CurrentCell.Selected = true;
                             Interaction.Beep();
                         }
                     }
@@ -147,14 +143,14 @@ namespace OEUPDTSLS
                     {
                         DataGridView1.CurrentRow.Cells["locadesc"].Value = Interaction.IIf(Information.IsDBNull(locationTable.Rows[0]["locadesc"]), "", locationTable.Rows[0]["locadesc"]);
                     }
-                    mlocacode_defa = Conversion.Val(DataGridView1[1, grid.CurrentCell.RowIndex].Value);
+                    mlocacode_defa = Conversion.Val(DataGridView1[1, DataGridView1.CurrentCell.RowIndex].Value);
                     mlocadesc_defa = Conversions.ToString(DataGridView1.CurrentRow.Cells["locadesc"].Value);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
                     ShowStock();
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "ITEMCODE")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "ITEMCODE")
                 {
                     if (Operators.ConditionalCompareObjectEqual(DataGridView1.CurrentRow.Cells["itemcode"].Value, "?", false))
                     {
@@ -177,16 +173,16 @@ namespace OEUPDTSLS
                             if (Conversion.Val(DataGridView1.CurrentRow.Cells["itemcode"].Value) > 0.0)
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
                         else if (Information.IsDBNull(itemTable.Rows[0]["itemcode"]))
                         {
-                            if ((Conversion.Val(DataGridView1.CurrentRow.Cells["itemcode"].Value) > 0.0) && (M_RowIndex != (grid.Rows.Count - 1)))
+                            if ((Conversion.Val(DataGridView1.CurrentRow.Cells["itemcode"].Value) > 0.0) && (M_RowIndex != (DataGridView1.Rows.Count - 1)))
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
@@ -252,7 +248,7 @@ namespace OEUPDTSLS
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
                     ShowStock();
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "H_ITEMCODE")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "H_ITEMCODE")
                 {
                     DataGridView1.CurrentRow.Cells["itemcode"].Value = HelpModule.HelpShow("itemcode", Name, "", "itemcode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     MIsEdit = true;
@@ -272,16 +268,16 @@ namespace OEUPDTSLS
                             if (Conversion.Val(DataGridView1.CurrentRow.Cells["itemcode"].Value) > 0.0)
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
                         else if (Information.IsDBNull(itemTable.Rows[0]["itemcode"]))
                         {
-                            if ((Conversion.Val(DataGridView1.CurrentRow.Cells["itemcode"].Value) > 0.0) && (M_RowIndex != (grid.Rows.Count - 1)))
+                            if ((Conversion.Val(DataGridView1.CurrentRow.Cells["itemcode"].Value) > 0.0) && (M_RowIndex != (DataGridView1.Rows.Count - 1)))
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
@@ -347,7 +343,7 @@ namespace OEUPDTSLS
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
                     ShowStock();
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "REFITEMCODE")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "REFITEMCODE")
                 {
                     if (Operators.ConditionalCompareObjectEqual(DataGridView1.CurrentRow.Cells["refitemcode"].Value, "?", false))
                     {
@@ -370,16 +366,16 @@ namespace OEUPDTSLS
                             if (Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["refitemcode"].Value))) > 0)
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
                         else if (Information.IsDBNull(itemTable.Rows[0]["refitemcode"]))
                         {
-                            if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["refitemcode"].Value))) > 0) && (M_RowIndex != (grid.Rows.Count - 1)))
+                            if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["refitemcode"].Value))) > 0) && (M_RowIndex != (DataGridView1.Rows.Count - 1)))
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
@@ -445,7 +441,7 @@ namespace OEUPDTSLS
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
                     ShowStock();
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "H_REFITEMCODE")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "H_REFITEMCODE")
                 {
                     DataGridView1.CurrentRow.Cells["refitemcode"].Value = HelpModule.HelpShow("refitemcode", Name, "", "refitemcode", checked((int)Math.Round(Conversion.Val(brancode.Text))), "");
                     MIsEdit = true;
@@ -465,16 +461,16 @@ namespace OEUPDTSLS
                             if (Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["refitemcode"].Value))) > 0)
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
                         else if (Information.IsDBNull(itemTable.Rows[0]["refitemcode"]))
                         {
-                            if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["refitemcode"].Value))) > 0) && (M_RowIndex != (grid.Rows.Count - 1)))
+                            if ((Strings.Len(Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["refitemcode"].Value))) > 0) && (M_RowIndex != (DataGridView1.Rows.Count - 1)))
                             {
                                 txtMessage.Text = "Invalid Code, please enter a valid one!";
-                                grid.CurrentCell.Selected = true;
+                                DataGridView1.CurrentCell.Selected = true;
                                 Interaction.Beep();
                             }
                         }
@@ -540,12 +536,12 @@ namespace OEUPDTSLS
                     itemdesc.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemdesc"].Value);
                     ShowStock();
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "QTY")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "QTY")
                 {
                     if (Conversion.Val(DataGridView1.CurrentRow.Cells["qty"].Value) < 0.0)
                     {
                         txtMessage.Text = "Negative Quantity is not allowed!";
-                        grid.CurrentCell.Selected = true;
+                        DataGridView1.CurrentCell.Selected = true;
                         Interaction.Beep();
                         return;
                     }
@@ -591,7 +587,7 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "QTYC")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "QTYC")
                 {
                     unit = Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["pkngunit"].Value));
                     quantity = new decimal(Conversion.Val(DataGridView1.CurrentRow.Cells["QTY"].Value));
@@ -627,7 +623,7 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "QTYP")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "QTYP")
                 {
                     unit = Strings.Trim(Conversions.ToString(DataGridView1.CurrentRow.Cells["pkngunit"].Value));
                     quantity = new decimal(Conversion.Val(DataGridView1.CurrentRow.Cells["QTY"].Value));
@@ -663,12 +659,12 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "RATE")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "RATE")
                 {
                     if (Conversion.Val(DataGridView1.CurrentRow.Cells["rate"].Value) < 0.0)
                     {
                         txtMessage.Text = "Negative Rate is not allowed!";
-                        grid.CurrentCell.Selected = true;
+                        DataGridView1.CurrentCell.Selected = true;
                         Interaction.Beep();
                         return;
                     }
@@ -678,34 +674,33 @@ namespace OEUPDTSLS
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "AMOUNT")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "AMOUNT")
                 {
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "DISCPCT")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "DISCPCT")
                 {
                     DataGridView1.CurrentRow.Cells["discamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["discpct"].Value), 100.0), 0);
                     DataGridView1.CurrentRow.Cells["staxamnt"].Value = Math.Round((Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value)) * CommModule.Calc_Divide(Conversion.Val(DataGridView1.CurrentRow.Cells["staxpct"].Value), 100.0), 2);
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "DISCAMNT")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "DISCAMNT")
                 {
                     DataGridView1.CurrentRow.Cells["staxamnt"].Value = Math.Round((Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value)) * CommModule.Calc_Divide(Conversion.Val(DataGridView1.CurrentRow.Cells["staxpct"].Value), 100.0), 2);
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "STAXPCT")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "STAXPCT")
                 {
                     DataGridView1.CurrentRow.Cells["staxamnt"].Value = Math.Round((Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value)) * CommModule.Calc_Divide(Conversion.Val(DataGridView1.CurrentRow.Cells["staxpct"].Value), 100.0), 2);
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                else if (DataGridView1.Columns[grid.CurrentCell.ColumnIndex].Name.ToUpper() == "STAXAMNT")
+                else if (DataGridView1.Columns[DataGridView1.CurrentCell.ColumnIndex].Name.ToUpper() == "STAXAMNT")
                 {
                     DataGridView1.CurrentRow.Cells["netamnt"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) - Conversion.Val(DataGridView1.CurrentRow.Cells["discamnt"].Value) + Conversion.Val(DataGridView1.CurrentRow.Cells["staxamnt"].Value), 2);
                     DataGridView1.CurrentRow.Cells["invdisca"].Value = Math.Round(Conversion.Val(DataGridView1.CurrentRow.Cells["amount"].Value) * CommModule.calcDiv(Conversion.Val(DataGridView1.CurrentRow.Cells["invdiscp"].Value), 100.0), 2);
                 }
-                grid = null;
                 RefrTotal();
             }
         }
