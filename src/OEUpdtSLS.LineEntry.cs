@@ -105,7 +105,7 @@ namespace OEUPDTSLS
                     {
                         DataGridView1.CurrentRow.Cells["locadesc"].Value = Interaction.IIf(Information.IsDBNull(locationTable.Rows[0]["locadesc"]), "", locationTable.Rows[0]["locadesc"]);
                     }
-                    mlocacode_defa = Conversion.Val(DataGridView1[1, DataGridView1.CurrentCell.RowIndex].Value);
+                    mlocacode_defa = Conversion.Val(DataGridView1["locacode", DataGridView1.CurrentCell.RowIndex].Value);
                     mlocadesc_defa = Conversions.ToString(DataGridView1.CurrentRow.Cells["locadesc"].Value);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
@@ -143,7 +143,7 @@ namespace OEUPDTSLS
                     {
                         DataGridView1.CurrentRow.Cells["locadesc"].Value = Interaction.IIf(Information.IsDBNull(locationTable.Rows[0]["locadesc"]), "", locationTable.Rows[0]["locadesc"]);
                     }
-                    mlocacode_defa = Conversion.Val(DataGridView1[1, DataGridView1.CurrentCell.RowIndex].Value);
+                    mlocacode_defa = Conversion.Val(DataGridView1["locacode", DataGridView1.CurrentCell.RowIndex].Value);
                     mlocadesc_defa = Conversions.ToString(DataGridView1.CurrentRow.Cells["locadesc"].Value);
                     locacode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["locacode"].Value);
                     itemcode.Text = Conversions.ToString(DataGridView1.CurrentRow.Cells["itemcode"].Value);
