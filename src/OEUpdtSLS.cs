@@ -89,10 +89,8 @@ namespace OEUPDTSLS
                                 if (Information.IsDBNull(withBlock["remarks"])) remarks.Text = ""; else remarks.Text = Conversions.ToString(withBlock["remarks"]);
                                 // A null discount leaves the zero set above rather than
                                 // overwriting it.
-                                if (Information.IsDBNull(withBlock["invdisca"])) { }
-                                else invdisca.Text = Conversions.ToString(Conversion.Val(withBlock["invdisca"]));
-                                if (Information.IsDBNull(withBlock["invdiscp"])) { }
-                                else invdiscp.Text = Conversions.ToString(Conversion.Val(withBlock["invdiscp"]));
+                                if (!Information.IsDBNull(withBlock["invdisca"])) invdisca.Text = Conversions.ToString(Conversion.Val(withBlock["invdisca"]));
+                                if (!Information.IsDBNull(withBlock["invdiscp"])) invdiscp.Text = Conversions.ToString(Conversion.Val(withBlock["invdiscp"]));
                                 if (Information.IsDBNull(withBlock["refno"])) refno.Text = ""; else refno.Text = Conversions.ToString(withBlock["refno"]);
                                 if (Information.IsDBNull(withBlock["vatno"])) vatno.Text = ""; else vatno.Text = Conversions.ToString(withBlock["vatno"]);
                             }
