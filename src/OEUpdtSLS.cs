@@ -52,9 +52,9 @@ namespace OEUPDTSLS
             {
                 isCancel.Visible = false; txtMessage.Text = "";
                 corrcode.Text = ""; prtyname.Text = ""; address.Text = ""; telno.Text = "";
-                tamount.Text = Conversions.ToString(0); tdiscamnt.Text = Conversions.ToString(0); nnetamnt.Text = Conversions.ToString(0);
-                cartcode.Text = ""; cartdesc.Text = ""; cartamnt.Text = Conversions.ToString(0);
-                remarks.Text = ""; invdiscp.Text = Conversions.ToString(0); invdisca.Text = Conversions.ToString(0);
+                tamount.Text = "0"; tdiscamnt.Text = "0"; nnetamnt.Text = "0";
+                cartcode.Text = ""; cartdesc.Text = ""; cartamnt.Text = "0";
+                remarks.Text = ""; invdiscp.Text = "0"; invdisca.Text = "0";
                 refno.Text = ""; vatno.Text = "";
 
                 // A position of zero or less means no saved record; only a new document gets the
@@ -85,7 +85,7 @@ namespace OEUPDTSLS
                                 address.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(withBlock["address"]), "", withBlock["address"]));
                                 telno.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(withBlock["telno"]), "", withBlock["telno"]));
                                 if (Information.IsDBNull(withBlock["cartcode"])) cartcode.Text = ""; else cartcode.Text = Conversions.ToString(withBlock["cartcode"]);
-                                if (Information.IsDBNull(withBlock["cartamnt"])) cartamnt.Text = Conversions.ToString(0); else cartamnt.Text = Conversions.ToString(withBlock["cartamnt"]);
+                                if (Information.IsDBNull(withBlock["cartamnt"])) cartamnt.Text = "0"; else cartamnt.Text = Conversions.ToString(withBlock["cartamnt"]);
                                 if (Information.IsDBNull(withBlock["remarks"])) remarks.Text = ""; else remarks.Text = Conversions.ToString(withBlock["remarks"]);
                                 // A null discount leaves the zero set above rather than
                                 // overwriting it.
@@ -187,7 +187,7 @@ namespace OEUPDTSLS
                 if ((int)misErrors > 0) return;
 
                 var DelBtn = Interaction.MsgBox("Are You Sure, Cancel this document ?", MsgBoxStyle.YesNo, "Question");
-                if (Operators.ConditionalCompareObjectEqual(DelBtn, MsgBoxResult.Yes, false))
+                if (DelBtn == MsgBoxResult.Yes)
                 {
                     misErrors = VariantType.Empty; mErrMessage = "";
 
@@ -274,7 +274,7 @@ namespace OEUPDTSLS
 
         private void ShowStock()
         {
-            stockqty.Text = Conversions.ToString(0);
+            stockqty.Text = "0";
             if (Strings.Len(Strings.Trim(itemcode.Text)) == 0 || Strings.Len(Strings.Trim(locacode.Text)) == 0) return;
             mQuery = "Select sum(case when vochtype=@vochtype then -qty else qty end) as stock from ictran" + DLLModule.sYearTag + " ";
             mQuery += "where (iscancel is null or iscancel<=0) and brancode=@brancode and locacode=@locacode and itemcode=@itemcode";
