@@ -19,23 +19,23 @@ namespace OEUPDTSLS
 
         public static string HelpShow(string helpName, string formName, string filter, string returnField, int branCode, string defaultValue)
         {
-            string mQuery;
+            string query;
             switch (helpName.ToLower())
             {
                 case "locacode":
-                    mQuery = "Select locacode,locadesc from icloca" + DLLModule.sYearTag + " where brancode=@brancode and (iscancel is null or iscancel<=0) and (inactive is null or inactive<=0) order by locacode";
+                    query = "Select locacode,locadesc from icloca" + DLLModule.sYearTag + " where brancode=@brancode and (iscancel is null or iscancel<=0) and (inactive is null or inactive<=0) order by locacode";
                     break;
                 case "itemcode":
                 case "refitemcode":
-                    mQuery = "Select itemcode,refitemcode,itemdesc,pkngunit from icitems" + DLLModule.sYearTag + " where (iscancel is null or iscancel<=0) and (inactive is null or inactive<=0) order by " + helpName.ToLower();
+                    query = "Select itemcode,refitemcode,itemdesc,pkngunit from icitems" + DLLModule.sYearTag + " where (iscancel is null or iscancel<=0) and (inactive is null or inactive<=0) order by " + helpName.ToLower();
                     break;
                 case "unitcode":
-                    mQuery = "Select unitcode,unitdesc from icunits" + DLLModule.sYearTag + " order by unitcode";
+                    query = "Select unitcode,unitdesc from icunits" + DLLModule.sYearTag + " order by unitcode";
                     break;
                 default:
                     return defaultValue;
             }
-            DataTable theDataTable = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery, new MySqlParameter("@brancode", branCode));
+            DataTable theDataTable = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, query, new MySqlParameter("@brancode", branCode));
 
             var helpForm = new HelpForm { Name = "HelpForm", Text = "Help - " + helpName, StartPosition = FormStartPosition.CenterParent, ClientSize = new System.Drawing.Size(520, 360) };
             var helpGrid = new DataGridView { Name = "HelpGrid", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, MultiSelect = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
